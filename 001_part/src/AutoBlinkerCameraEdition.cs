@@ -54,9 +54,8 @@ public class AutoBlinkersCameraEdition : Script
             //If the last vehicle exists
             if (CanWeUse(entity))
             {
-                Vector3 vel = entity.Position;
-                if (
-                    Function.Call<bool>((Hash)0x125BF4ABFC536B09, new InputArgument[] { vel.X, vel.Y, vel.Z, entity }))
+                Vector3 vpos = entity.Position;
+                if (Function.Call<bool>(Hash.IS_POINT_ON_ROAD, vpos.X, vpos.Y, vpos.Z, entity))
                 {
                     entity.RightIndicatorLightOn = true;
                     entity.LeftIndicatorLightOn = true;
